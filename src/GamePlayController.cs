@@ -1,0 +1,20 @@
+using UnityEngine;
+
+public class GamePlayController : MonoBehaviour {
+
+    public GameObject[] level;
+    public int levelSelected;
+    public int levelOpen;
+
+    void Start() {
+        levelSelected = PlayerPrefs.GetInt("level");
+        levelOpen = PlayerPrefs.GetInt("LevelOpen");
+        // Index comes from "LevelOpen"; an unset key gives 0, and an out-of-range index throws.
+        level[levelOpen].SetActive(true);
+    }
+
+    void Update()
+    {
+    }
+
+}

@@ -1,0 +1,23 @@
+using UnityEngine;
+
+/// <summary>
+/// used to make gizmo cube to debug the square position over the other object
+/// </summary>
+public class GizmoObject : MonoBehaviour
+{
+    public Color GColor = Color.white;
+    public float GSize = 1f;
+
+
+    void OnDrawGizmos()
+    {
+        Matrix4x4 rotationMatrix = Matrix4x4.TRS(transform.position, transform.rotation, Vector3.one * GSize);
+        Gizmos.matrix = rotationMatrix;
+        Gizmos.color = GColor;
+        // The matrix already scales by GSize, so the edge is GSize squared: GSize 2 draws a 4-unit
+        // cube.
+        Gizmos.DrawCube(Vector3.zero, Vector3.one * GSize);
+
+
+    }
+}
