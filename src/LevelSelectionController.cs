@@ -7,11 +7,11 @@ public class LevelSelectionController : MonoBehaviour {
 
     void Start()
     {
-        unLockedLevel = PlayerPrefs.GetInt("unlockedLevel");
+        unLockedLevel = PlayerPrefs.GetInt("LevelOpen");
         // A missing key reads as 0, so a first run starts with level 1 unlocked.
         if (unLockedLevel == 0)
         {
-            PlayerPrefs.SetInt("unlockedLevel", 1);
+            PlayerPrefs.SetInt("LevelOpen", 1);
             unLockedLevel = 1;
         }
 
@@ -34,7 +34,7 @@ public class LevelSelectionController : MonoBehaviour {
         {
             Debug.Log("i am at level no = " + levelNo);
             PlayerPrefs.SetInt("level", levelNo);
-            PlayerPrefs.SetInt("unlockedLevel", unLockedLevel);
+            PlayerPrefs.SetInt("LevelOpen", unLockedLevel);
             Application.LoadLevel("GamePlay");
         }
 

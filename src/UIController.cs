@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class UIController : MonoBehaviour
 {
-	private BikeControl yetAnotherScript;
+	private CarController yetAnotherScript;
 	public GameObject aa;
 	public bool isForward;
 	public bool isBackward;
