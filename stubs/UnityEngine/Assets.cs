@@ -25,7 +25,7 @@ namespace UnityEngine
 		public string text = "";
 	}
 
-	public enum AudioRolloffMode { Logarithmic, Linear }
+	public enum AudioRolloffMode { Logarithmic }
 
 	/// <summary>Makes no sound; it keeps whether and since when it plays, in unscaled time.</summary>
 	public class AudioSource : Behaviour

@@ -5,7 +5,7 @@ namespace UnityEngine
 {
 	public enum KeyCode { None, Escape }
 
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+	public enum TouchPhase { Began, Moved, Stationary, Ended }
 
 	public struct Touch
 	{

@@ -32,10 +32,9 @@ namespace UnityEngine
 	public class Collision
 	{
 		public GameObject gameObject;
-		public Collider collider;
 	}
 
-	public enum RigidbodyInterpolation { None, Interpolate, Extrapolate }
+	public enum RigidbodyInterpolation { None, Interpolate }
 
 	public class Rigidbody : Component
 	{
@@ -148,8 +147,8 @@ namespace UnityEngine
 				}
 				else
 				{
-					Engine.Send(body.gameObject, "OnCollisionEnter", new Collision { gameObject = other.gameObject, collider = other });
-					Engine.Send(other.gameObject, "OnCollisionEnter", new Collision { gameObject = body.gameObject, collider = own });
+					Engine.Send(body.gameObject, "OnCollisionEnter", new Collision { gameObject = other.gameObject });
+					Engine.Send(other.gameObject, "OnCollisionEnter", new Collision { gameObject = body.gameObject });
 				}
 			}
 		}
