@@ -27,7 +27,7 @@ public static partial class Scenes {
 		return Obj("arrow " + spot.name, null, p.x, 3, p.z - 3, shown);
 	}
 
-	static CarController Vehicle (string name, string tag, float x, Camera hud, GameObject controls, UIController ui) {
+	static CarController Vehicle (string name, string tag, float x, Camera hud, UIController ui) {
 		var v = Obj(name, null, x, 0, -20);
 		v.tag = tag;
 		Obj("smoke", v, 0, 2, 0, false);
@@ -86,8 +86,8 @@ public static partial class Scenes {
 		UiButton("left", bar, down => { if (down) ui.OnLeftButtonDown(); else ui.OnLeftButtonUp(); });
 		UiButton("right", bar, down => { if (down) ui.OnRightButtonDown(); else ui.OnRightButtonUp(); });
 
-		var truck = Vehicle("truck", "excavator2", 0, pointer, controls, ui);
-		var excavator = Vehicle("excavator", "excavator", 10, pointer, controls, ui);
+		var truck = Vehicle("truck", "excavator2", 0, pointer, ui);
+		var excavator = Vehicle("excavator", "excavator", 10, pointer, ui);
 		start.truck = truck.gameObject;
 		start.Exevator = excavator.gameObject;
 		follow.truck = truck.gameObject;

@@ -99,7 +99,8 @@ namespace UnityEngine
 		/// <summary>
 		/// One fixed step: a body that is not kinematic moves along its forward axis at its wheels' motor torque
 		/// over its mass, stands still while any brake torque is set, and turns by its wheels' steer angle as it
-		/// moves (about a four-unit wheelbase). Boxes it starts to overlap get OnCollisionEnter or OnTriggerEnter.
+		/// moves (about a four-unit wheelbase); its wheels, of radius 0.5, turn at rpm = speed * 60 / pi. Boxes it
+		/// starts to overlap get OnCollisionEnter or OnTriggerEnter.
 		/// </summary>
 		internal static void Step(float dt)
 		{
