@@ -15,7 +15,7 @@ public static class Program {
 		Application.platform = RuntimePlatform.WindowsEditor;
 		Application.LoadLevel(0);
 		Engine.Frame();
-		Report(null, 0);
+		Report(null);
 		string line;
 		while ((line = Console.ReadLine()) != null) {
 			var words = line.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries);
@@ -29,10 +29,11 @@ public static class Program {
 			} catch (ArgumentException e) {
 				Console.WriteLine("? " + e.Message);
 			}
-			// A scene that has just loaded shows its first frame.
-			if (scene != Application.loadedLevel || !before.Keys.All(o => o))
+			// A scene that has just loaded (a restart too) shows its first frame, and nothing to compare.
+			bool loaded = scene != Application.loadedLevel || !before.Keys.All(o => o);
+			if (loaded)
 				Engine.Frame();
-			Report(before, scene);
+			Report(loaded ? null : before);
 		}
 	}
 
@@ -64,9 +65,9 @@ public static class Program {
 		return Scenes.objects.ToDictionary(o => o, o => o.activeSelf);
 	}
 
-	static void Report (Dictionary<GameObject, bool> before, int scene) {
+	static void Report (Dictionary<GameObject, bool> before) {
 		Console.WriteLine("  scene " + Application.loadedLevel + " " + Scenes.names[Application.loadedLevel]);
-		if (before != null && scene == Application.loadedLevel && before.Keys.All(o => o)) {
+		if (before != null) {
 			var now = Shown();
 			Console.WriteLine("  shown: " + string.Join(", ", now.Where(p => p.Value && !(before.ContainsKey(p.Key) && before[p.Key])).Select(p => p.Key.name)));
 			Console.WriteLine("  hidden: " + string.Join(", ", before.Where(p => p.Value && !(now.ContainsKey(p.Key) && now[p.Key])).Select(p => p.Key.name)));
