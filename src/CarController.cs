@@ -237,9 +237,9 @@ public class CarController : MonoBehaviour{
             {
                 excavatorinsand.SetActive(true);
                 yamount = yamount + 0.005f;
-                // From 0 this needs about 139 ticks to pass 0.69; the coroutine can start on more
-                // than one tick while yamount is between 0.69 and 0.7.
-                if (yamount > 0.69)
+                // From 0 this needs about 141 ticks to pass 0.7; that tick ends the swing, so the
+                // coroutine starts once a pick.
+                if (yamount > 0.7)
                 {
                     StartCoroutine("particledelay", 2);
                 }
@@ -592,7 +592,7 @@ public class CarController : MonoBehaviour{
 			GetCollider(1).steerAngle = steer;
 		
 
-			// Braking and drive are exclusive: any brake zeroes rear motor torque.
+			// Braking and drive are exclusive: any brake zeroes motor torque on every wheel.
 			if(brake>0)
 			{
 
@@ -602,6 +602,8 @@ public class CarController : MonoBehaviour{
 				GetCollider(3).brakeTorque = brake;
 				GetCollider(2).motorTorque = 0;// forward.. 4x4 u can keep ur torque on all wheels instead
 				GetCollider(3).motorTorque = 0;
+				GetCollider(0).motorTorque = 0;
+				GetCollider(1).motorTorque = 0;
 			}
 			else{
 
@@ -702,8 +704,8 @@ public class CarController : MonoBehaviour{
                 // grows in whole steps.
                 iTween.ScaleTo(SandInTRUCK.gameObject, iTween.Hash("scale", new Vector3(2f + loop / 6, 4f + loop / 2, 3f), "time", 5f, "easeType", iTween.EaseType.easeOutSine));
                 loop++;
-                timetopick = timetopick - 1;
-                StartCoroutine("levelcomplete", 5f);
+                if (timetopick == 0)
+                    StartCoroutine("levelcomplete", 5f);
             }
 
            
@@ -861,6 +863,8 @@ public class CarController : MonoBehaviour{
 		GetCollider(1).brakeTorque = rigidbody.mass*0.9f;
 		GetCollider(2).brakeTorque = rigidbody.mass*0.9f;
 		GetCollider(3).brakeTorque = rigidbody.mass*0.9f;
+		GetCollider(0).motorTorque = 0;
+		GetCollider(1).motorTorque = 0;
 		GetCollider(2).motorTorque = 0;
 		GetCollider(3).motorTorque = 0;		
 	}

@@ -22,8 +22,8 @@ public class GameDialogs : MonoBehaviour {
     AudioClip levelcomplete;
     AudioClip levelfail;
 	/// <summary>
-	/// Once success or failure has shown, this stops Escape from pausing and stops a second result
-	/// dialog.
+	/// Once success, failure, game over or time up has shown, this stops Escape from pausing and
+	/// stops a second result dialog.
 	/// </summary>
 	bool diaCalled=false;
     // Use this for initialization
@@ -83,8 +83,10 @@ public class GameDialogs : MonoBehaviour {
         allBG.SetActive(true);
         DisableVehControls(false);
         ShowAdd();
-        // Stores the scene index of the level just completed.
-        PlayerPrefs.SetInt("LevelOpen", Application.loadedLevel);
+        // Stores the scene index of the level just completed when it is higher, so replaying an
+        // earlier level locks no later one.
+        if (PlayerPrefs.GetInt("LevelOpen") < Application.loadedLevel)
+            PlayerPrefs.SetInt("LevelOpen", Application.loadedLevel);
         int currentCash = PlayerPrefs.GetInt("Cash");
 
         // The reward depends on the scene index: scene 4 gives (4 - 2) * 1000 = 2000, and scene 2
@@ -124,6 +126,7 @@ public class GameDialogs : MonoBehaviour {
     {
         MoPubAds.showAd(MoPubAds._interstitialOnGpEndId);
         TimeController.isGamePaused = true;
+        diaCalled = true;
         gameover.SetActive(true);
         allBG.SetActive(true);
         DisableVehControls(false);
@@ -136,6 +139,7 @@ public class GameDialogs : MonoBehaviour {
         MoPubAds.showAd(MoPubAds._interstitialOnGpEndId);
         GetComponent<AudioSource>().PlayOneShot(levelfail);
         TimeController.isGamePaused = true;
+        diaCalled = true;
         // Only the time-up dialog freezes time; the success and failure dialogs leave timeScale as
         // is.
         Time.timeScale = 0;

@@ -9,8 +9,9 @@ public class GamePlayController : MonoBehaviour {
     void Start() {
         levelSelected = PlayerPrefs.GetInt("level");
         levelOpen = PlayerPrefs.GetInt("LevelOpen");
-        // Index comes from "LevelOpen"; an unset key gives 0, and an out-of-range index throws.
-        level[levelOpen].SetActive(true);
+        // Index comes from "level", the level chosen on the selection screen; an unset key gives 0,
+        // and an out-of-range index throws.
+        level[levelSelected].SetActive(true);
     }
 
     void Update()

@@ -31,6 +31,16 @@ public class DialogTests {
 		Assert.Equal(0f, Time.timeScale);
 		Assert.Equal("0/100", GameObject.Find("time").GetComponent<TextMesh>().text);
 		Assert.Single(Regex.Matches(log, "showAd"));
+		Input.nextKey = KeyCode.Escape;
+		Engine.Frame();
+		Assert.False(Play.Shown("paused"));
+	}
+
+	[Fact]
+	public void SuccessOnAnEarlierLevelKeepsTheLaterOnesUnlocked () {
+		Play.Load(2, "LevelOpen", 4);
+		Camera.main.GetComponent<GameDialogs>().Dia_Success();
+		Assert.Equal(4, PlayerPrefs.GetInt("LevelOpen"));
 	}
 
 	[Fact]

@@ -6,7 +6,7 @@ public class LevelTests {
 
 	[Fact]
 	public void StartShowsTheMissionAndCountdownThenHandsOverTheControls () {
-		Play.Load(2, "LevelOpen", 1);
+		Play.Load(2, "level", 1);
 		Assert.Equal("  Our mission in this level is to clear the sand from the entrance of 2 houses", GameObject.Find("mission").GetComponent<UnityEngine.UI.Text>().text);
 		Assert.False(Play.Shown("Controls"));
 		Assert.False(Play.Truck.GetComponent<Rotation>().enabled);
@@ -69,13 +69,26 @@ public class LevelTests {
 	}
 
 	[Fact]
-	public void FourWheelDriveDrivesTheFrontWheelsToo () {
+	public void FourWheelDriveDrivesTheFrontWheelsTooUntilBrakeOrPause () {
 		Play.Load(2, "fourwheeldrive", 1);
 		Engine.Run(5);
 		Play.Press("GasPad");
 		Engine.Run(0.2f);
 		Assert.Equal(300f, Play.Wheel(Play.Truck, 0).motorTorque);
 		Assert.Equal(300f, Play.Wheel(Play.Truck, 1).motorTorque);
+		var car = Play.Truck.GetComponent<CarController>();
+		car.Pause(true);
+		Assert.Equal(0f, Play.Wheel(Play.Truck, 0).motorTorque);
+		car.Pause(false);
+		Engine.Frame();
+		// The finger slides off the gas pad before it lifts, so the gas stays on until the brake.
+		Input.mousePosition = Vector3.zero;
+		Play.Release();
+		Assert.Equal(300f, Play.Wheel(Play.Truck, 0).motorTorque);
+		Play.Press("BreakPad");
+		Engine.Frame();
+		Assert.Equal(0f, Play.Wheel(Play.Truck, 0).motorTorque);
+		Assert.Equal(0f, Play.Wheel(Play.Truck, 1).motorTorque);
 	}
 
 	[Fact]
@@ -124,8 +137,9 @@ public class LevelTests {
 		Play.ToExcavator();
 		Play.ParkAndDig(3);
 		Assert.True(GameObject.Find("sand pile 1").transform.localScale.y < 4f);
-		Assert.True(GameObject.Find("truck/sand").transform.localScale.y > 4f);
 		Engine.Run(2);
+		// One step of sand a load: the lever and the load both count loop, so the third load makes 4 + 5 / 2.
+		Assert.Equal(6f, GameObject.Find("truck/sand").transform.localScale.y);
 		Assert.Equal(Play.Truck, Play.Followed);
 		Assert.True(Play.Shown("Parking3"));
 		Assert.False(Play.Shown("lever"));
@@ -178,8 +192,12 @@ public class LevelTests {
 		Scenes.Hold("GasPad", 4);
 		Assert.Equal(55f, Play.Excavator.transform.position.z);
 		Assert.True(Play.Excavator.GetComponent<CarController>().check_1);
-		Scenes.Click("lever");
-		Engine.Run(8);
+		for (int i = 0; i < 3; i++) {
+			Assert.False(Play.Shown("success"));
+			Scenes.Click("lever");
+			Engine.Run(6);
+		}
+		Engine.Run(2);
 		Assert.True(Play.Shown("success"));
 	}
 }

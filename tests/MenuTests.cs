@@ -68,6 +68,10 @@ public class MenuTests {
 		Scenes.Click("level4");
 		Assert.Equal(1, Application.loadedLevel);
 		Assert.Equal(0, PlayerPrefs.GetInt("level"));
+		Scenes.Click("level2");
+		Engine.Frame();
+		Assert.True(Play.Shown("level 2"));
+		Assert.False(Play.Shown("level 3"));
 	}
 
 	[Fact]
