@@ -67,7 +67,7 @@ public class CarController : MonoBehaviour{
 	public float 	totalRotation = 0;
 	bool		reachedMaxRotation = false;
 	bool 		isMouseUp = false;
-	int 		platform;
+	RuntimePlatform	platform;
 	//variabled for wheel directiosn
 	RaycastHit 	hitt;
 	public int 		i;
@@ -155,7 +155,7 @@ public class CarController : MonoBehaviour{
 		isjoystickup = true;
 		apply_gas = false;
 		apply_brakes = false;
-		platform = Application.platform.GetHashCode();
+		platform = Application.platform;
 
 		// set the carscript to self for further calculations
 		carscript = (CarController)transform.GetComponent("CarController");
@@ -289,9 +289,8 @@ public class CarController : MonoBehaviour{
 		
 			int c = Input.touchCount;
 			if(c==0){
-				// Platform is the enum's hash value; on these two values, lifting every finger
-				// drops gas and brake.
-				if(platform == 11 || platform == 8){
+				// On Android and iPhone, lifting every finger drops gas and brake.
+				if(platform == RuntimePlatform.Android || platform == RuntimePlatform.IPhonePlayer){
 			
 					power = 0;
 					brake = 0;
@@ -300,8 +299,8 @@ public class CarController : MonoBehaviour{
 				}
 			}
 			touchDown = false;
-			// On these platform values input comes from the mouse; otherwise from touches.
-			if(platform == 0 || platform == 7){
+			// In the editor input comes from the mouse; otherwise from touches.
+			if(platform == RuntimePlatform.OSXEditor || platform == RuntimePlatform.WindowsEditor){
 				ray = hcamera.ScreenPointToRay(Input.mousePosition);
 				if(Physics.Raycast(ray,out hit))
 				{
