@@ -135,7 +135,6 @@ public class CarController : MonoBehaviour{
 	void Start () {
         cam = GameObject.FindWithTag("MainCamera").camera;
 		levelSelected = PlayerPrefs.GetInt("level");
-		cam = GameObject.FindWithTag("MainCamera").camera;
 		timetopick = 3;
         status = false;
 		isAnimationFinished = false;
@@ -183,7 +182,7 @@ public class CarController : MonoBehaviour{
 
 		// Default steer setting 15 gives 270 / 15 = 18; a stored 0 would divide by zero.
 		divider = 270.0f / PlayerPrefs.GetInt("steer",15);
-		isFourWheelDrive = PlayerPrefs.GetInt("fourwheeldrive") == 1 ? true : false;
+		isFourWheelDrive = PlayerPrefs.GetInt("fourwheeldrive") == 1;
 		handleTexture = (Texture2D)Resources.Load("handle", typeof(Texture2D));
 
 
@@ -584,7 +583,7 @@ public class CarController : MonoBehaviour{
 			}
 
 			// Power is ±0.6 of enginePower; enginePower 500 gives ±300 torque.
-			power = power * enginePower * 1f;
+			power = power * enginePower;
 
 			//FRONT OF TIRES-DISKS THAT HOLDS THE TYRE ARE GIVEN WITH STEER 
 			GetCollider(0).steerAngle = steer;
@@ -778,7 +777,7 @@ public class CarController : MonoBehaviour{
 
 		
 
-		(cam as Camera).GetComponent<GameDialogs>().Dia_Success();
+		cam.GetComponent<GameDialogs>().Dia_Success();
 		GameObject.FindWithTag("MainCamera").GetComponent<TimeController>().Controls.SetActive(false);
 		// Time scale 0 freezes physics and any later WaitForSeconds.
 		Time.timeScale = 0f;
@@ -811,7 +810,7 @@ public class CarController : MonoBehaviour{
 		yield return new WaitForSeconds(t);
 
 		if(Application.loadedLevel == 4 || Application.loadedLevel == 5){
-			(cam as Camera).GetComponent<GameDialogs>().Dia_Success();
+			cam.GetComponent<GameDialogs>().Dia_Success();
 			GameObject.FindWithTag("MainCamera").GetComponent<TimeController>().Controls.SetActive(false);
 			Time.timeScale = 0f;
 		}

@@ -91,10 +91,10 @@ public class GameDialogs : MonoBehaviour {
 
         // The reward depends on the scene index: scene 4 gives (4 - 2) * 1000 = 2000, and scene 2
         // gives 0. Cash is raised to the reward only when lower, never added to.
-        int reward = ((int)Application.loadedLevel - 2) * 1000;
+        int reward = (Application.loadedLevel - 2) * 1000;
         if (currentCash < reward)
         {
-            PlayerPrefs.SetInt("Cash", ((int)Application.loadedLevel - 2) * 1000);
+            PlayerPrefs.SetInt("Cash", reward);
         }
     }
 	}

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using BoxCollider = UnityEngine.BoxCollider;
 
 public class detection3 : MonoBehaviour {
 	RaycastHit hit;
