@@ -2,26 +2,21 @@ using UnityEngine;
 /// <summary>
 /// Maps coordinates laid out for an 800x480 screen onto the current screen size.
 /// </summary>
-public class Utils : object
+public class Utils
 {
-    // Methods
-    public Utils()
-    {
-    }
-
     public static float getX(float valX)
     {
         // For example, x = 400 on a 1920-wide screen is 50%, which gives 960. percX returns the
         // same value.
-        float num1 = (valX / 800f) * 100f;
-        return ((num1 / 100f) * Screen.width);
+        float percent = (valX / 800f) * 100f;
+        return ((percent / 100f) * Screen.width);
     }
 
     public static float getY(float valY)
     {
         // For example, y = 240 on a 1080-high screen gives 540. percY returns the same value.
-        float num1 = (valY / 480f) * 100f;
-        return ((num1 / 100f) * Screen.height);
+        float percent = (valY / 480f) * 100f;
+        return ((percent / 100f) * Screen.height);
     }
 
     /// <summary>
@@ -34,16 +29,14 @@ public class Utils : object
 
     public static float percX(float valX)
     {
-        float num1;
-       
-        num1 = (valX / 800f) * 100f;
-        return ((num1 / 100f) * Screen.width);
+        float percent = (valX / 800f) * 100f;
+        return ((percent / 100f) * Screen.width);
     }
 
     public static float percY(float valY)
     {
-        float num1 = (valY / 480f) * 100f;
-        return ((num1 / 100f) * Screen.height);
+        float percent = (valY / 480f) * 100f;
+        return ((percent / 100f) * Screen.height);
     }
 
 }
