@@ -217,8 +217,8 @@ public class CarController : MonoBehaviour{
 	/// <summary>
 	/// Lets other scripts stop or resume all input handling in Update.
 	/// </summary>
-	public void isGameStarted(bool temp){
-		isGameStart = temp;
+	public void isGameStarted(bool started){
+		isGameStart = started;
 	}
 	public void Default(){
 		GearPad.GetComponent<SpriteRenderer>().sprite =gearForward;

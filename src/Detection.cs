@@ -34,8 +34,8 @@ public class Detection : MonoBehaviour {
 
 	void Update () {
 
-		Vector3 down = transform.TransformDirection(Vector3.up);
-		if (Physics.Raycast(transform.position, -down,out hit,20)) {
+		Vector3 up = transform.TransformDirection(Vector3.up);
+		if (Physics.Raycast(transform.position, -up,out hit,20)) {
 						// The status flags make each snap happen only once. Without them the
 						// vehicle would be re-snapped every frame while it stays over the spot.
 						if (hit.collider.name=="Parking" && status==false) {

@@ -27,10 +27,10 @@ public class Detection2 : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		Vector3 down = transform.TransformDirection(Vector3.up);
+		Vector3 up = transform.TransformDirection(Vector3.up);
 
 
-		if (Physics.Raycast(transform.position, -down,out hit,20)) {
+		if (Physics.Raycast(transform.position, -up,out hit,20)) {
 			if (hit.collider.name=="Parking2" && parked==false) {
 								rigidbody.isKinematic=true;
 				// Only x and z come from the reference, so the vehicle keeps its own height.

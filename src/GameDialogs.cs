@@ -114,12 +114,12 @@ public class GameDialogs : MonoBehaviour {
         ShowAdd();
     }
 	}
-    public void Dia_Paused(bool a)
+    public void Dia_Paused(bool show)
     {
-        paused.SetActive(a);
-        allBG.SetActive(a);
+        paused.SetActive(show);
+        allBG.SetActive(show);
         // Pausing hides the driving pads and unpausing shows them again.
-        DisableVehControls(!a);
+        DisableVehControls(!show);
 
     }
     public void Dia_GameOver()
@@ -149,11 +149,11 @@ public class GameDialogs : MonoBehaviour {
         DisableVehControls(false);
         ShowAdd();
     }
-    public void DisableVehControls(bool a)
+    public void DisableVehControls(bool active)
     {
-        gearpad.SetActive(a);
-        breakpad.SetActive(a);
-        racepad.SetActive(a);
+        gearpad.SetActive(active);
+        breakpad.SetActive(active);
+        racepad.SetActive(active);
     }
 
     public void OnButtonMain()

@@ -18,11 +18,11 @@ public class detection3 : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		Vector3 fwd = transform.TransformDirection(Vector3.up);
+		Vector3 up = transform.TransformDirection(Vector3.up);
 
 		// Casts 20 units along the object's local down axis; parked stops the snap from repeating
 		// every frame.
-		if (Physics.Raycast (transform.position, -fwd , out hit , 20) && hit.collider.name == "final_parking" && !parked) {
+		if (Physics.Raycast (transform.position, -up , out hit , 20) && hit.collider.name == "final_parking" && !parked) {
 			// Kinematic first so physics does not fight the snapped pose.
 			rigidbody.isKinematic=true;
 			// Keeps the vehicle's own height and takes only x and z from the reference.
