@@ -157,7 +157,7 @@ public class CarController : MonoBehaviour{
 		platform = Application.platform;
 
 		// set the carscript to self for further calculations
-		carscript = (CarController)transform.GetComponent("CarController");
+		carscript = transform.GetComponent<CarController>();
 
 		//Variables for the wheel directions
 		flag = false;
@@ -183,7 +183,7 @@ public class CarController : MonoBehaviour{
 		// Default steer setting 15 gives 270 / 15 = 18; a stored 0 would divide by zero.
 		divider = 270.0f / PlayerPrefs.GetInt("steer",15);
 		isFourWheelDrive = PlayerPrefs.GetInt("fourwheeldrive") == 1;
-		handleTexture = (Texture2D)Resources.Load("handle", typeof(Texture2D));
+		handleTexture = Resources.Load<Texture2D>("handle");
 
 
 		carIdle_audio = transform.gameObject.AddComponent<AudioSource>();

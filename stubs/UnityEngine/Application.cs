@@ -72,19 +72,14 @@ namespace UnityEngine
 	public static class Resources
 	{
 		/// <summary>An asset named after the file Resources/path.* beside the program, else null.</summary>
-		public static Object Load(string path, Type systemTypeInstance)
+		public static T Load<T>(string path) where T : Object
 		{
 			var dir = Path.Combine(AppContext.BaseDirectory, "Resources", Path.GetDirectoryName(path));
 			if (!Directory.Exists(dir) || Directory.GetFiles(dir, Path.GetFileName(path) + ".*").Length == 0)
 				return null;
-			var asset = (Object)Activator.CreateInstance(systemTypeInstance);
+			var asset = (T)Activator.CreateInstance(typeof(T));
 			asset.name = Path.GetFileName(path);
 			return asset;
-		}
-
-		public static T Load<T>(string path) where T : Object
-		{
-			return (T)Load(path, typeof(T));
 		}
 	}
 

@@ -58,11 +58,6 @@ namespace UnityEngine
 			return gameObject.GetComponent<T>();
 		}
 
-		public Component GetComponent(string type)
-		{
-			return gameObject.components.Find(c => c.GetType().Name == type);
-		}
-
 		/// <summary>Active objects only, this one first, then its children depth first.</summary>
 		public T[] GetComponentsInChildren<T>() where T : Component
 		{
